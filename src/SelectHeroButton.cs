@@ -1,0 +1,57 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class SelectHeroButton : MonoBehaviour {
+	
+	public Texture hero1;
+	public Texture hero2;
+	public Texture hero3;
+	public Texture hero4;
+	public Texture hero5;
+	public Texture hero6;
+	private bool wasClicked;
+	private List<Texture> arr = new List<Texture>();
+	void Start () {
+		renderer.material.mainTexture = hero1;
+		arr.Add(hero1);
+		arr.Add(hero2);
+		arr.Add(hero3);
+		arr.Add(hero4);
+		arr.Add(hero5);
+		arr.Add(hero6);
+	}
+	public void resetas() {
+		if(arr.Count > 0) {
+			renderer.material.mainTexture = arr[0];
+		}
+	}
+	void OnMouseUpAsButton() {	
+		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().upState(gameObject);
+		transform.localPosition = new Vector3(2.77f, 1.17f, 0f);
+		wasClicked = false;
+		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1++;
+		if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 == 7) {
+			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 = 1;
+		}
+		if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 != GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2) {
+		renderer.material.mainTexture = arr[GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 - 1];
+		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 != 6) {
+			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1++;
+			renderer.material.mainTexture = arr[GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 - 1];
+		} else {
+			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 = 1;
+			renderer.material.mainTexture = arr[GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 - 1];
+		}
+	}
+	void OnMouseDown() {
+		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().clickS();
+		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().downState(gameObject);
+		wasClicked = true;
+	}
+	void OnMouseExit() {
+		if(wasClicked == true) {
+			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().upState(gameObject);
+			wasClicked = false;
+		}
+	}
+}
