@@ -12,9 +12,9 @@ public class BackButton : MonoBehaviour {
 	
 	void OnMouseUpAsButton() {
 		wasClicked = false;
-		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 = 1;
-		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 = 2;
-		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().worldcup = false;
+		Tags.number1 = 1;
+		Tags.number2 = 2;
+		Tags.worldcup = false;
 		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().upState(this.gameObject);
 		transform.localPosition = new Vector3(2.47f, -1.7f, 0.0f);
 

@@ -5,7 +5,7 @@ public class QuitGame : MonoBehaviour {
 	bool wasClicked;
 
 	void OnMouseUpAsButton() {
-		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().ResumeMiniaSound();
+		Sounds.manager.GetComponent<Sounds>().ResumeMiniaSound();
 		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().upState(this.gameObject);
 		wasClicked = false;
 		if(!isQuit) {

@@ -5,7 +5,7 @@ public class ResumeGame : MonoBehaviour {
 	bool changeCam;
 
 	void OnMouseUpAsButton() {
-		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().ResumeAllSounds();
+		Sounds.manager.GetComponent<Sounds>().ResumeAllSounds();
 		GameObject.FindGameObjectWithTag("CB").GetComponent<AudioSource>().mute = false;
 		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().upState(this.gameObject);
 		transform.localPosition = new Vector3(0.0f, 2.07f, 0.0f);
@@ -70,7 +70,7 @@ public class ResumeGame : MonoBehaviour {
 			menuChild.localScale = new Vector3(0f, 0f, 0f);
 			changeCam = true;
 		}
-		if(!GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().overtime) {
+		if(!Tags.overtime) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().laikasOBJ.GetComponent<HandleTime>().enabled = true;
 		}
 	}

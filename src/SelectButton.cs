@@ -49,14 +49,14 @@ public class SelectButton : MonoBehaviour {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().mainMenuOBJ.SetActive(false);
 			GetComponent<SelectButton>().enabled = false;
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().upState(gameObject);
-			if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().worldcup) {
+			if(Tags.worldcup) {
 				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.SetActive(true);
 				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.GetComponent<WorldStatus>().Enable();
 				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().worldOBJ.GetComponent<WorldSchema>().Enable();
-				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.GetComponent<WorldStatus>().arr.RemoveAt(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 - 1);
-				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.GetComponent<WorldStatus>().darr.RemoveAt(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 - 1);
-				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().worldOBJ.GetComponent<WorldSchema>().arr.RemoveAt(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 - 1);
-				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().worldOBJ.GetComponent<WorldSchema>().darr.RemoveAt(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 - 1);
+				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.GetComponent<WorldStatus>().arr.RemoveAt(Tags.number1 - 1);
+				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.GetComponent<WorldStatus>().darr.RemoveAt(Tags.number1 - 1);
+				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().worldOBJ.GetComponent<WorldSchema>().arr.RemoveAt(Tags.number1 - 1);
+				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().worldOBJ.GetComponent<WorldSchema>().darr.RemoveAt(Tags.number1 - 1);
 				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.transform.GetChild(0).GetComponent<GUITexture>().texture = GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.GetComponent<WorldStatus>().arr[0];
 				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.transform.GetChild(1).GetComponent<GUITexture>().texture = GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.GetComponent<WorldStatus>().arr[1];
 				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.transform.GetChild(2).GetComponent<GUITexture>().texture = GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().schemeOBJ.GetComponent<WorldStatus>().arr[2];
@@ -132,27 +132,27 @@ public class SelectButton : MonoBehaviour {
   void toggleHero() {
   	GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().gameControllerOBJ.GetComponent<KeepersMove>().keeperSpeed2 = 0.2f;
   	GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().opponentOBJ.GetComponent<OpponentMovement>().speed = 4;
-  	if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 == 1) {
+  	if(Tags.number1 == 1) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().h1.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().kh1.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero="ironpants@";
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 == 2) {
+		} else if(Tags.number1 == 2) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().h2.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().kh2.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero="chickenpants@";
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 == 3) {
+		} else if(Tags.number1 == 3) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().h3.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().kh3.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero="bananapants@";
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 == 4) {
+		} else if(Tags.number1 == 4) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().kh4.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().h4.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero="cutiepants@";
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 == 5) {
+		} else if(Tags.number1 == 5) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().h5.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().kh5.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero="discopants@";
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 == 6) {
+		} else if(Tags.number1 == 6) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().h6.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().kh6.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero="exterminator@";
@@ -169,34 +169,34 @@ public class SelectButton : MonoBehaviour {
 		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().okh5.SetActive(false);	
 		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().oh6.SetActive(false);
 		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().okh6.SetActive(false);	
-		if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().worldcup) {
-			if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 > GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().step) {
-				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 = GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().step;
+		if(Tags.worldcup) {
+			if(Tags.number1 > Tags.step) {
+				Tags.number2 = Tags.step;
 			} else {
-				GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 = GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().step + 1;
+				Tags.number2 = Tags.step + 1;
 			}
 		}
-		if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 == 1) {
+		if(Tags.number2 == 1) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().oh1.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().okh1.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1="ironpants@";
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 == 2) {
+		} else if(Tags.number2 == 2) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().oh2.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().okh2.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1="chickenpants@";
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 == 3) {
+		} else if(Tags.number2 == 3) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().oh3.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().okh3.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1="bananapants@";
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 == 4) {
+		} else if(Tags.number2 == 4) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().oh4.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().okh4.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1="cutiepants@";
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 == 5) {
+		} else if(Tags.number2 == 5) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().oh5.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().okh5.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1="discopants@";
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 == 6) {
+		} else if(Tags.number2 == 6) {
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().oh6.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().okh6.SetActive(true);
 			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1="exterminator@";

@@ -29,18 +29,18 @@ public class SelectHeroButton : MonoBehaviour {
 		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().upState(gameObject);
 		transform.localPosition = new Vector3(2.77f, 1.17f, 0f);
 		wasClicked = false;
-		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1++;
-		if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 == 7) {
-			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 = 1;
+		Tags.number1++;
+		if(Tags.number1 == 7) {
+			Tags.number1 = 1;
 		}
-		if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 != GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2) {
-		renderer.material.mainTexture = arr[GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 - 1];
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 != 6) {
-			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1++;
-			renderer.material.mainTexture = arr[GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 - 1];
+		if(Tags.number1 != Tags.number2) {
+		renderer.material.mainTexture = arr[Tags.number1 - 1];
+		} else if(Tags.number1 != 6) {
+			Tags.number1++;
+			renderer.material.mainTexture = arr[Tags.number1 - 1];
 		} else {
-			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 = 1;
-			renderer.material.mainTexture = arr[GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 - 1];
+			Tags.number1 = 1;
+			renderer.material.mainTexture = arr[Tags.number1 - 1];
 		}
 	}
 	void OnMouseDown() {

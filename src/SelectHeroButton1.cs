@@ -29,18 +29,18 @@ public class SelectHeroButton1 : MonoBehaviour {
 		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().upState(gameObject);
 		transform.localPosition = new Vector3(-2.8f, 1.17f, 0f);
 		wasClicked = false;
-		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2++;
-		if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 == 7) {
-			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 = 1;
+		Tags.number2++;
+		if(Tags.number2 == 7) {
+			Tags.number2 = 1;
 		}
-		if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 != GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1) {
-		renderer.material.mainTexture = arr[GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 - 1];
-		} else if(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 != 6) {
-			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2++;
-			renderer.material.mainTexture = arr[GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 - 1];
+		if(Tags.number2 != Tags.number1) {
+		renderer.material.mainTexture = arr[Tags.number2 - 1];
+		} else if(Tags.number2 != 6) {
+			Tags.number2++;
+			renderer.material.mainTexture = arr[Tags.number2 - 1];
 		} else {
-			GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 = 1;
-			renderer.material.mainTexture = arr[GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 - 1];
+			Tags.number2 = 1;
+			renderer.material.mainTexture = arr[Tags.number2 - 1];
 		}
 	}
 	void OnMouseDown() {

@@ -33,16 +33,16 @@ public class SelectOne : MonoBehaviour
         wasClicked = false;
         GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().upState(gameObject);
         transform.localPosition = new Vector3(0, 1.17f, 0);
-        GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1++;
-        if (GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 == 7)
+        Tags.number1++;
+        if (Tags.number1 == 7)
         {
-            GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 = 1;
+            Tags.number1 = 1;
         }
-        renderer.material.mainTexture = arr[GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 - 1];
+        renderer.material.mainTexture = arr[Tags.number1 - 1];
 
-        while (GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number1 == GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2)
+        while (Tags.number1 == Tags.number2)
         {
-            GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().number2 = Random.Range(1, 7);
+            Tags.number2 = Random.Range(1, 7);
         }
     }
     void OnMouseDown()

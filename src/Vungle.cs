@@ -11,7 +11,7 @@ public class Vungle : MonoBehaviour
 	}
     void showVungleSmall()
     {
-        if (VungleAndroid.isVideoAvailable()&& GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().step != 3 && GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().step != 5)
+        if (VungleAndroid.isVideoAvailable()&& Tags.step != 3 && Tags.step != 5)
         {
             VungleAndroid.playModalAd();
        

@@ -16,7 +16,7 @@ public class WorldCupButton : MonoBehaviour
         mainMenu.transform.GetChild(2).transform.GetChild(0).GetComponent<SelectOne>().resetas();
 		GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().upState(gameObject);
 		transform.localPosition = new Vector3(0, 1.37f, 0);
-        GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().worldcup = true;
+        Tags.worldcup = true;
         GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().gameControllerOBJ.GetComponent<KeepersMove>().duel = false;
         logo.SetActive(false);
         mainMenu.transform.GetChild(2).gameObject.SetActive(true);
