@@ -1,7 +1,7 @@
 /*
  * The ball's rules. The player attacks the goal at x = 8.5 (score1) and the opponent the goal at
  * x = -8.5 (score2); the goal mouth is |z| < 2. A free ball that crosses a goal line in the mouth
- * is a goal: the score rises, gameOver freezes play and, after goalPause seconds, the players and
+ * is a goal: the score rises, gameOver freezes play and, two seconds later, the players and
  * the ball go back to kick-off and the countdown (perejimas) runs again; its end calls Restart. In
  * overtime the goal decides the match, which HandleTime then ends. Outside the mouth the ball
  * bounces back into the pitch (x within 8.5, z within 6).
@@ -11,8 +11,8 @@ using UnityEngine;
 public class Ball : MonoBehaviour {
 
 	public bool gameOver;
-	public float goalPause = 2f;
 
+	private float goalPause = 2f;
 	private float pauseTimer;
 
 	void Update () {

@@ -13,16 +13,16 @@ using System.Text.RegularExpressions;
 
 public class PlayerTwo : MonoBehaviour {
 
-	public float turnSmoothing = 30f;
-	public float speed = 3f;
-	public float spyrioGreitis = 30f;
-	public float maxSpeed = 60f;
 	public float gulejimoIlgis = 1f;
 	public bool isDown = false;
 	public float h;
 	public float v;
-	public AudioSource[] garsai;
 
+	private float turnSmoothing = 30f;
+	private float speed = 3f;
+	private float spyrioGreitis = 30f;
+	private float maxSpeed = 60f;
+	private AudioSource[] garsai;
 	private GameObject ball;
 	private GameObject player;
 	private Tags tags;

@@ -1,7 +1,8 @@
 /*
  * Stand-in for the Heyzap ads SDK, an outside ad service that can't be had here. Fetch makes an
- * interstitial available; Show tells the display listener "show", keeps the ad on screen for one
- * second of real time, then tells it "hide". Each call is logged.
+ * interstitial available, and it stays so, as the SDK fetches the next one itself. Show tells the
+ * display listener "show", keeps the ad on screen for one second of real time, then tells it
+ * "hide". Each call is logged.
  */
 using UnityEngine;
 

@@ -33,23 +33,31 @@ public class MatchTests : GameTest
     }
 
     [Fact]
-    public void QuickPlay_TheOpponentTakesTheBallAndScoresAtTheLeftGoalWhileTheKeepersFollow()
+    public void QuickPlay_TheOpponentStealsTheBallAndScoresAtTheLeftGoal()
+    {
+        StartMatch("QuickPlay");
+        GameObject ball = Find("ballOBJ"), player = Find("playerOBJ"), opponent = Find("opponentOBJ");
+        Run("touch 1 500 184", "wait 2.5");
+        Assert.True(Until(() => ball.transform.parent == player.transform, 1f));
+        Run("lift 1");
+        Assert.True(Until(() => ball.transform.parent == opponent.transform, 3f));
+        Assert.True(Get<PlayerMovement>("playerOBJ").isDown);
+
+        Assert.True(Until(() => Text("Score2") == "1", 15f));
+        Assert.True(ball.transform.position.x < -8.5f);
+        Assert.Equal("0-", Text("Score1"));
+    }
+
+    [Fact]
+    public void Keepers_TheKeeperOfTheBallsHalfFollowsItAndTheOtherGoesToTheMiddle()
     {
         StartMatch("QuickPlay");
         Run("wait 2.6");
-        GameObject ball = Find("ballOBJ"), opponent = Find("opponentOBJ"), keeper1 = Find("keeper1OBJ");
-        Assert.True(Until(() => ball.transform.parent == opponent.transform, 2f));
-
-        bool followed = false;
-        Assert.True(Until(() =>
-        {
-            if (ball.transform.position.x < -1f && ball.transform.position.z > 1f) followed |= keeper1.transform.position.z > 0.5f;
-            if (ball.transform.position.x < -1f && ball.transform.position.z < -1f) followed |= keeper1.transform.position.z < -0.5f;
-            return Text("Score2") == "1";
-        }, 15f));
-        Assert.True(ball.transform.position.x < -8.5f);
-        Assert.True(followed);
-        Assert.Equal("0-", Text("Score1"));
+        Kick(new Vector3(-5f, 0.25f, 1.2f), Vector3.zero);
+        Find("keeper2OBJ").transform.position = new Vector3(8f, 0.5f, 1.5f);
+        Run("wait 0.3");
+        Assert.Equal(1.2f, Find("keeper1OBJ").transform.position.z, 1);
+        Assert.Equal(0f, Find("keeper2OBJ").transform.position.z, 1);
     }
 
     [Fact]

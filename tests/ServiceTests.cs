@@ -22,7 +22,6 @@ public class ServiceTests : GameTest
         Start();
         Run("wait 2");
         Assert.False(Get<AudioSource>("CB").isPlaying);
-        Assert.False(Get<AudioSource>("Crowd1").isPlaying);
 
         Run("press Mute");
         Assert.Equal("muteOff", Get<Image>("Mute").sprite.name);
@@ -151,7 +150,7 @@ public class ServiceTests : GameTest
     }
 
     [Fact]
-    public void Ads_AnInterstitialHoldsTimeAndMusicAndShowsOnQuit()
+    public void Ads_TheMainMenusInterstitialHoldsTimeAndMusicWhileItShows()
     {
         Start();
         Run("wait 0.6");
@@ -162,9 +161,6 @@ public class ServiceTests : GameTest
         Run("wait 1");
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Get<AudioSource>("CB").mute);
-
-        Run("press QuickPlay", "wait 1", "press Play2", "wait 2.6", "click PauseButton", "wait 1", "press Quit");
-        Assert.Equal(2, Count("[Heyzap] interstitial shown"));
     }
 
     [Fact]

@@ -23,6 +23,7 @@ namespace UnityEngine
         static readonly Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
         static List<GameObject> building;
         static int sceneToLoad = -1;
+        static bool inFrame;
 
         /// <summary>Where log lines go; the host may replace it.</summary>
         public static TextWriter Out = Console.Out;
@@ -158,6 +159,7 @@ namespace UnityEngine
                 c.EngineDestroy();
                 c.gameObject.components.Remove(c);
                 c.destroyed = true;
+                routines.RemoveAll(r => r.owner == c);
             }
         }
 
@@ -181,6 +183,7 @@ namespace UnityEngine
         /// <summary>Runs one frame.</summary>
         public static void Frame()
         {
+            inFrame = true;
             Time.Advance(FrameStep);
             Input.BeginFrame();
             Physics.Step(Time.deltaTime);
@@ -215,6 +218,7 @@ namespace UnityEngine
             }
             Input.EndFrame();
             FrameCount++;
+            inFrame = false;
         }
 
         /// <summary>A mouse click on an object: OnMouseDown, then OnMouseUpAsButton, on its enabled scripts.
@@ -266,7 +270,8 @@ namespace UnityEngine
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            Coroutine co = new Coroutine { routine = routine, owner = owner, startFrame = FrameCount };
+            // Started between frames, it goes on in the next frame; started in a frame, in the one after.
+            Coroutine co = new Coroutine { routine = routine, owner = owner, startFrame = inFrame ? FrameCount : FrameCount - 1 };
             routines.Add(co);
             Resume(co);
             return co;

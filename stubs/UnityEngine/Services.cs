@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -122,7 +123,7 @@ namespace UnityEngine
                     string[] parts = line.Split(new[] { '\t' }, 3);
                     if (parts.Length < 3) continue;
                     if (parts[0] == "i") values[parts[1]] = int.Parse(parts[2]);
-                    else values[parts[1]] = parts[2].Replace("\\n", "\n").Replace("\\t", "\t").Replace("\\\\", "\\");
+                    else values[parts[1]] = JsonSerializer.Deserialize<string>(parts[2]);
                 }
             }
         }
@@ -142,8 +143,7 @@ namespace UnityEngine
             if (file == null) return;
             List<string> lines = new List<string>();
             foreach (KeyValuePair<string, object> kv in values)
-                lines.Add(kv.Value is int ? "i\t" + kv.Key + "\t" + kv.Value
-                    : "s\t" + kv.Key + "\t" + ((string)kv.Value).Replace("\\", "\\\\").Replace("\n", "\\n").Replace("\t", "\\t"));
+                lines.Add(kv.Value is int ? "i\t" + kv.Key + "\t" + kv.Value : "s\t" + kv.Key + "\t" + JsonSerializer.Serialize((string)kv.Value));
             File.WriteAllLines(file, lines);
         }
     }
