@@ -44,8 +44,6 @@ namespace UnityEngine
             request = client.GetAsync(address);
         }
 
-        public bool isDone { get { return finished || request.IsCompleted; } }
-
         // Blocks until the response is in; the coroutine that yields this resumes on the next frame.
         internal void Wait()
         {

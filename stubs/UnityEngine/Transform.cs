@@ -38,8 +38,6 @@ namespace UnityEngine
         public Transform GetChild(int index) { return children[index]; }
         internal List<Transform> Children { get { return children; } }
 
-        public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-
         public Vector3 lossyScale
         {
             get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); }
