@@ -112,13 +112,14 @@ public class CrossPromo : MonoBehaviour {
 		AndroidJavaObject launchIntent = null;
 		try
 		{
-			// A non-null launch intent counts as installed; the event below is logged for every
-			// app checked.
+			// A non-null launch intent counts as installed, and only then is the event logged.
 			launchIntent = pm.Call<AndroidJavaObject> ("getLaunchIntentForPackage", bundleID);
 
-			Dictionary<string,string> dict = new Dictionary<string,string>();
-			dict.Add("BundleId", bundleID+"");
-			FlurryAnalytics.logEvent("CrossPromo_appIsInstalled",dict);
+			if (launchIntent != null) {
+				Dictionary<string,string> dict = new Dictionary<string,string>();
+				dict.Add("BundleId", bundleID+"");
+				FlurryAnalytics.logEvent("CrossPromo_appIsInstalled",dict);
+			}
 			
 		} catch (System.Exception e) {
 		}

@@ -97,7 +97,7 @@ public class OpponentMovement : MonoBehaviour {
 			kryptiesTrigger.GetComponent<Collider>().enabled = true;
 			if (!trukdo)
 			{
-					GetComponentInChildren<Animation>().Play(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1 + "stovi" + Random.Range(1, 4));
+					HandleAnimations(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1 + "stovi" + Random.Range(1, 4));
 					shootDelayCounter += Time.deltaTime;
 					if (shootDelayCounter > shootDelay)
 					{
@@ -200,7 +200,7 @@ public class OpponentMovement : MonoBehaviour {
 				
 				if (Vector3.Distance(transform.position, player.transform.position) <= 2f) {
 					
-						if (ball.transform.parent == player){
+						if (ball.transform.parent == player.transform){
 							transform.LookAt(new Vector3(ball.transform.position.x, 0.5f, ball.transform.position.z));
 							transform.position = Vector3.MoveTowards(transform.position, player.transform.position, step);
 						}
@@ -251,7 +251,7 @@ public class OpponentMovement : MonoBehaviour {
 			p2.transform.position = new Vector3(transform.position.x, 2.2f, transform.position.z + 0.2f);
 			} else 
 			if (!isDown){
-				GetComponentInChildren<Animation>().Play(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1 + "stovi" + Random.Range(1, 4));
+				HandleAnimations(GameObject.FindGameObjectWithTag("Tags").GetComponent<Tags>().whichHero1 + "stovi" + Random.Range(1, 4));
 			}
 	}
 	void HandleAnimations(string anim){

@@ -164,7 +164,6 @@ public class PlayerMovement : MonoBehaviour
 			{
 				checkTackle();
 			}
-			checkMulti();
 			
 		}
 	}

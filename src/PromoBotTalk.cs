@@ -37,9 +37,8 @@ public class PromoBotTalk : MonoBehaviour {
 				talkTimer=0;
 				talkSpeed = Random.Range(talkSpeedMin,talkSpeedMax);
 				while(prevsk == sk){
-					// Integer Random.Range excludes the max, so with Count 5 it picks index 1, 2
-					// or 3, and the loop never repeats the last frame.
-					sk = Random.Range(1,talkSprites.Count-1);
+					// Integer Random.Range excludes the max: any mouth frame but sprite 0.
+					sk = Random.Range(1,talkSprites.Count);
 				}
 				prevsk=sk;
 				img.sprite=talkSprites[sk];

@@ -27,6 +27,7 @@ public class blinkKickBar : MonoBehaviour {
 			}
 		} else {
 			timer = 0;
+			GetComponentInChildren<UnityEngine.UI.Image>().sprite = barImage;
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 // Jobs 4 to 7: quick play, duel, world cup, pause, and the match rules they rest on.
@@ -25,8 +26,12 @@ public class MatchTests : GameTest
         Run("lift 1", "touch 2 1700 200", "wait 0.2");
         Assert.True(Find("KickBar").activeSelf);
         Assert.True(Find("Fill").transform.localScale.x > 0.2f);
+        // The full bar blinks; sliding off the kick zone empties it and shows its sprite again.
+        Assert.True(Until(() => Get<Image>("Fill").sprite == null, 1f));
+        Run("touch 2 1000 200", "wait 0.02");
+        Assert.Equal("kickBar", Get<Image>("Fill").sprite.name);
 
-        Run("lift 2", "wait 0.04");
+        Run("touch 2 1700 200", "wait 0.2", "lift 2", "wait 0.04");
         Assert.NotEqual(player.transform, ball.transform.parent);
         Assert.True(ball.GetComponent<Rigidbody>().velocity.x > 5f);
         Assert.Equal("59", Text("Laikas"));

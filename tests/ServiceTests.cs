@@ -92,6 +92,7 @@ public class ServiceTests : GameTest
         Assert.False(Find("promoP").activeSelf);
         string mouth = Get<Image>("Mascot").sprite.name;
         Assert.True(Until(() => Get<Image>("Mascot").sprite.name != mouth, 3f));
+        Assert.True(Until(() => Get<Image>("Mascot").sprite.name == "mouth4", 3f));
 
         Run("press Banner");
         Assert.True(Logged("OpenURL market://details?id=com.example.first"));
