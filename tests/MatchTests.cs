@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 4 to 7: quick play, duel, world cup, pause, and the match rules they rest on.
+// Quick play, duel, world cup, pause, and the match rules they rest on.
 public class MatchTests : GameTest
 {
     [Fact]

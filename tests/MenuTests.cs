@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 3: the start, the menus and the hero pick.
+// The start, the menus and the hero pick.
 public class MenuTests : GameTest
 {
     [Fact]

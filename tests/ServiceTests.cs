@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 8 to 12: mute, links, Play Games, cross-promo and ads.
+// Mute, links, Play Games, cross-promo and ads.
 public class ServiceTests : GameTest
 {
     [Fact]
