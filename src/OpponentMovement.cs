@@ -52,7 +52,7 @@ public class OpponentMovement : MonoBehaviour {
 	void checkCatch(){
 			if (Vector3.Distance(transform.position, ball.transform.position) < 1.2f && ball.transform.parent == null && !ball.GetComponent<Ball>().gameOver && !isDown)
 			{
-				(ball.GetComponent<TrailRenderer>()).enabled = true;
+				ball.GetComponent<TrailRenderer>().enabled = true;
 				ball.GetComponent<TrailRenderer>().time = 0.0f;
 				GetComponent<Rigidbody>().mass = 1000;
 				
@@ -111,7 +111,7 @@ public class OpponentMovement : MonoBehaviour {
 						
 						catchInactive = true;
 						ball.GetComponent<TrailRenderer>().time = 0.4f;
-						(ball.GetComponent<TrailRenderer>()).enabled = true;  
+						ball.GetComponent<TrailRenderer>().enabled = true;  
 						shootDelayCounter = 0;
 						GetComponent<Rigidbody>().mass = 100;
 						
@@ -160,7 +160,7 @@ public class OpponentMovement : MonoBehaviour {
 					catchInactive = true;
 					player.GetComponent<PlayerMovement>().isDown = true;
 					
-					(ball.GetComponent<TrailRenderer>()).enabled = false; 
+					ball.GetComponent<TrailRenderer>().enabled = false; 
 					ball.GetComponent<TrailRenderer>().time = 0.0f;
 					if (!garsai[0].isPlaying && !garsai[2].isPlaying)
 					Sounds.manager.GetComponent<Sounds>().PlayOnce(garsai[2]);
@@ -205,7 +205,7 @@ public class OpponentMovement : MonoBehaviour {
 							transform.position = Vector3.MoveTowards(transform.position, player.transform.position, step);
 						}
 						else{
-							transform.LookAt(new Vector3(ball.transform.position.x, 0.5f, ball.transform.position.z));;
+							transform.LookAt(new Vector3(ball.transform.position.x, 0.5f, ball.transform.position.z));
 							transform.position = Vector3.MoveTowards(transform.position, new Vector3(ball.transform.position.x, transform.position.y, ball.transform.position.z), step);
 						}
 				}
@@ -267,7 +267,7 @@ public class OpponentMovement : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if (other.gameObject == ball && ball.transform.parent == null && !ball.GetComponent<Ball>().gameOver && !isDown && !catchInactive)
 			{
-				(ball.GetComponent<TrailRenderer>()).enabled = true;
+				ball.GetComponent<TrailRenderer>().enabled = true;
 				ball.GetComponent<TrailRenderer>().time = 0.0f;
 				GetComponent<Rigidbody>().mass = 1000;
 				

@@ -14,7 +14,7 @@ public class PauseScript : MonoBehaviour {
 	
 	void Start () {
 		dydis = 0.08f;
-		ar = (float)Mathf.Max(Screen.width, Screen.height) / (float)Mathf.Min(Screen.width, Screen.height);
+		ar = (float)Mathf.Max(Screen.width, Screen.height) / Mathf.Min(Screen.width, Screen.height);
 		transform.localScale = new Vector3(dydis/ar, dydis, 0);
 		
 	}

@@ -91,7 +91,7 @@ public class Player1Joystick : MonoBehaviour {
 	void Start () {
 	
 		// On a 1920x1080 screen this is about 1.778.
-		ar = Mathf.Max (Screen.width, Screen.height) / Mathf.Min ((float)Screen.width, (float)Screen.height);
+		ar = Mathf.Max (Screen.width, Screen.height) / Mathf.Min ((float)Screen.width, Screen.height);
 
 		// Two-player mode is taken from whether the player-two stick component is enabled, read
 		// only once here.
@@ -146,15 +146,15 @@ public class Player1Joystick : MonoBehaviour {
 		if (!duel) {
 			position = new Vector2 (0.18f*Screen.width, 0.17f*Screen.height);
 			origin = position;
-			btn.transform.position=(Vector2)new Vector2(0.82f,0.17f);
-			backOBJ.transform.position=(Vector2)new Vector2(0.18f,0.17f);
-			transform.position=(Vector2)new Vector2(0.18f,0.17f);
+			btn.transform.position=new Vector2(0.82f,0.17f);
+			backOBJ.transform.position=new Vector2(0.18f,0.17f);
+			transform.position=new Vector2(0.18f,0.17f);
 		}else{
 			position = new Vector2 (0.1f*Screen.width, 0.83f*Screen.height);
 			origin = position;
-			btn.transform.position=(Vector2)new Vector2(0.1f,0.17f);
-			backOBJ.transform.position=(Vector2)new Vector2(0.1f,0.83f);
-			transform.position=(Vector2)new Vector2(0.1f,0.83f);
+			btn.transform.position=new Vector2(0.1f,0.17f);
+			backOBJ.transform.position=new Vector2(0.1f,0.83f);
+			transform.position=new Vector2(0.1f,0.83f);
 		}
 		EnableJoystick();
 	}

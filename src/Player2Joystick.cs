@@ -83,7 +83,7 @@ public class Player2Joystick : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		ar = Mathf.Max (Screen.width, Screen.height) / Mathf.Min ((float)Screen.width, (float)Screen.height);
+		ar = Mathf.Max (Screen.width, Screen.height) / Mathf.Min ((float)Screen.width, Screen.height);
 
 		opponent = Refs.Instance.opponentOBJ;
 
@@ -115,13 +115,13 @@ public class Player2Joystick : MonoBehaviour {
 		//kickbutton
 		btn = Refs.Instance.b2OBJ;
 		btn.transform.localScale = new Vector3 (0.170f/ar,0.170f,0);
-		btn.transform.position = (Vector2)new Vector2 (0.9f,0.83f);
+		btn.transform.position = new Vector2 (0.9f,0.83f);
 		btnTexture = btn.AddComponent<GUITexture> ();
 		btnTexture.texture = kickButton;
 		// Dividing x by ar keeps the knob square on a non-square screen.
 		transform.localScale=new Vector3(0.170f/ar,0.170f,transform.localScale.z);
-		transform.position=(Vector2)new Vector2(0.9f,0.17f);
-		backOBJ.transform.position=(Vector2)new Vector2(0.9f,0.17f);
+		transform.position=new Vector2(0.9f,0.17f);
+		backOBJ.transform.position=new Vector2(0.9f,0.17f);
 
 		EnableJoystick();
 	}

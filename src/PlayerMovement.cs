@@ -156,7 +156,7 @@ public class PlayerMovement : MonoBehaviour
 		if(!ball.GetComponent<Ball>().gameOver&& !isDown) 
 		{		
 			MovementManagement(h,v);
-			if((ball.transform.parent == transform))
+			if(ball.transform.parent == transform)
 			{
 				checkKick();
 			}
