@@ -164,7 +164,7 @@ public class Player1Joystick : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Counts this frame's touches inside player one's zone; zero means nothing steers.
-		int temp = 0;
+		int touchesInZone = 0;
 		if (Input.touchCount > 0) {
 			for(int i = 0; i < Input.touchCount; i++){
 				if(i>=Input.touchCount){
@@ -181,7 +181,7 @@ public class Player1Joystick : MonoBehaviour {
 						}
 					}
 					if(Input.GetTouch(i).position.x < Screen.width /2 && Input.GetTouch(i).position.y < Screen.height /2){
-						temp++;
+						touchesInZone++;
 						position = Input.GetTouch (i).position;
 						position = GetRadius (origin, position, length);
 						VJRvector = GetControls (position, origin);
@@ -204,7 +204,7 @@ public class Player1Joystick : MonoBehaviour {
 						}
 					}
 					if (Input.GetTouch (i).position.x < Screen.width / 2.5f && Input.GetTouch (i).position.y > Screen.height / 2) {
-						temp++;
+						touchesInZone++;
 						position = Input.GetTouch (i).position;
 						position = GetRadius (origin, position, length);
 						VJRvector = GetControls (position, origin);
@@ -218,7 +218,7 @@ public class Player1Joystick : MonoBehaviour {
 				}
 			}
 			// No touch landed in the zone, so any earlier steering is cleared.
-			if(temp==0){
+			if(touchesInZone==0){
 				ResetJoystick();
 			}
 		} else {

@@ -132,7 +132,7 @@ public class Player2Joystick : MonoBehaviour {
 	void Update () {
 		if (Input.touchCount > 0) {
 			// Counts touches in the zone; zero clears steering after the loop.
-			int temp=0;
+			int touchesInZone=0;
 			for(int i = 0; i < Input.touchCount; i++){
 				if(i>=Input.touchCount){
 					i=0;
@@ -146,7 +146,7 @@ public class Player2Joystick : MonoBehaviour {
 					}
 				}
 				if (Input.GetTouch (i).position.x > Screen.width / 2.5f && Input.GetTouch (i).position.y < Screen.height / 2) {
-					temp++;
+					touchesInZone++;
 					position = Input.GetTouch (i).position;
 					position = GetRadius (origin, position, length);
 					VJRvector1 = GetControls (position, origin);
@@ -158,7 +158,7 @@ public class Player2Joystick : MonoBehaviour {
 					opponent.GetComponent<PlayerTwo> ().v = VJRnormals1.y;
 				}
 			}
-			if(temp==0){
+			if(touchesInZone==0){
 				ResetJoystick();
 			}
 		} else {
