@@ -133,9 +133,7 @@ public class CrossPromo : MonoBehaviour {
 
 
 		if(PlayerPrefs.GetString(bundleId)!=""){
-			long tempAddTime = Convert.ToInt64(PlayerPrefs.GetString(bundleId)); 
-			DateTime addTime;
-			addTime = DateTime.FromBinary(tempAddTime);
+			DateTime addTime = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString(bundleId)));
 
 			// Negative elapsed time, as after a clock change, also passes: a stamp 10 seconds in
 			// the future gives -10 and true.

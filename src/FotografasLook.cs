@@ -17,8 +17,8 @@ public class FotografasLook : MonoBehaviour {
 	void Update () {
 		if (target.gameObject.activeSelf == true) {
 			Vector3 direction = transform.position - target.position;
-			transform.transform.rotation = Quaternion.LookRotation (direction);
-			transform.transform.Rotate (0, 90, 0);
+			transform.rotation = Quaternion.LookRotation (direction);
+			transform.Rotate (0, 90, 0);
 		}
 		
 	}

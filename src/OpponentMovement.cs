@@ -180,16 +180,13 @@ public class OpponentMovement : MonoBehaviour {
 					ball.GetComponent<Collider>().isTrigger = true;	
 					ball.GetComponent<Rigidbody>().maxAngularVelocity = 20;
 					
-					Vector3 final1 = transform.forward;
-					Vector3 final2 = player.transform.forward;
-					Vector3 finall = final1 + final2;
-					Vector3 finalll = finall.normalized;
+					Vector3 direction = (transform.forward + player.transform.forward).normalized;
 					
-					if (finalll == Vector3.zero){
-						finalll = new Vector3(Random.Range(-1f, 1f), 0.25f, Random.Range(-1f, 1f));
+					if (direction == Vector3.zero){
+						direction = new Vector3(Random.Range(-1f, 1f), 0.25f, Random.Range(-1f, 1f));
 					}
 					
-					ball.GetComponent<Rigidbody>().AddForce(finalll * (spyrioGreitis/1.5f));
+					ball.GetComponent<Rigidbody>().AddForce(direction * (spyrioGreitis/1.5f));
 					ball.GetComponent<Rigidbody>().AddRelativeTorque(Vector3.right * 500);
 					Refs.Instance.ziedas1OBJ.GetComponent<Renderer>().enabled = false;
 					

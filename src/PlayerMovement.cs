@@ -90,10 +90,7 @@ public class PlayerMovement : MonoBehaviour
 				ball.GetComponent<Rigidbody>().isKinematic = false;
 				ball.GetComponent<Collider>().isTrigger = true;
 				ball.GetComponent<Rigidbody>().maxAngularVelocity = 20;
-				Vector3 p1Pos = transform.forward;
-				Vector3 opPos = opponent.transform.forward;
-				Vector3 total = p1Pos + opPos;
-				Vector3 forceVec = total.normalized;
+				Vector3 forceVec = (transform.forward + opponent.transform.forward).normalized;
 				ball.GetComponent<Rigidbody>().AddForce(forceVec*spyrioGreitis/1.5f, ForceMode.Force);
 				ball.GetComponent<Rigidbody>().AddRelativeTorque(Vector3.right*500f);
 			}
@@ -364,7 +361,7 @@ public class PlayerMovement : MonoBehaviour
 			ball.GetComponent<Collider>().enabled = false;
 			ball.transform.GetChild(1).GetComponent<Collider>().enabled = false;
 			Refs.Instance.rodykle1OBJ.transform.GetComponent<Renderer>().enabled = true;
-			Refs.Instance.rodykle1OBJ.transform.transform.localScale = new Vector3(195f, 195f, 195f);
+			Refs.Instance.rodykle1OBJ.transform.localScale = new Vector3(195f, 195f, 195f);
 			ball.transform.parent = transform;
 			ball.transform.localPosition = new Vector3(0f, -0.25f, 0.35f);
 			ball.transform.localRotation = Quaternion.identity;
@@ -388,7 +385,7 @@ public class PlayerMovement : MonoBehaviour
 				ball.GetComponent<Collider>().enabled = false;
 				ball.transform.GetChild(1).GetComponent<Collider>().enabled = false;
 				Refs.Instance.rodykle1OBJ.transform.GetComponent<Renderer>().enabled = true;
-				Refs.Instance.rodykle1OBJ.transform.transform.localScale = new Vector3(195f, 195f, 195f);
+				Refs.Instance.rodykle1OBJ.transform.localScale = new Vector3(195f, 195f, 195f);
 				ball.transform.parent = transform;
 				ball.transform.localPosition = new Vector3(0f, -0.25f, 0.35f);
 				ball.transform.localRotation = Quaternion.identity;
